@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using MIVARA.Spin.ViewModle.Models;
+namespace MIVARA.Spin.View.SquareBox
+{
+    public partial class UserControOne : UserControl
+    {
+        public UserControOne()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// removeDefectShowDatas expects child index 2 of this panel to be a UserControl1.
+        /// </summary>
+        public StackPanel StackPanel
+        {
+            get { return stackPanel; }
+            set { stackPanel = value; }
+        }
+    }
+}

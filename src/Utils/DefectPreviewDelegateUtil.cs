@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using MIVARA.Spin.ViewModle.Models;
+
+namespace MIVARA.Spin.View.Utils
+{
+    public class DefectPreviewDelegateUtil
+    {
+        /// <summary>
+        /// Null until a listener assigns it, so invoking it before then throws.
+        /// </summary>
+        public MyDeleagate myDel = null;
+        public delegate void MyDeleagate(List<DefectPreviewArea> defectOverviewAreas);
+    }
+}
