@@ -1,6 +1,5 @@
 using MIVARA.Spin.Common;
 using MIVARA.Spin.Commands;
-using MIVARA.Spin.Modle.BusinessLayer;
 using MIVARA.Spin.Modle.SystemLayer;
 using MIVARA.Spin.Running;
 using MIVARA.Spin.View.SquareBox;

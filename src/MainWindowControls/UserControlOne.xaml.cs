@@ -1,5 +1,4 @@
 using MIVARA.Spin.Common;
-using MIVARA.Spin.Modle.BusinessLayer;
 using MIVARA.Spin.Modle.SystemLayer;
 using MIVARA.Spin.View.SquareBox;
 using MIVARA.Spin.View.Utils;
@@ -281,6 +280,10 @@ namespace MIVARA.Spin.View.MainWindowControls
         {
             try
             {
+                label.getSetData().Start = a;
+                label.getSetData().End = b;
+                _minY = a;
+                MakeChangeY(b);
             }
             catch (Exception e)
             {
@@ -630,6 +633,7 @@ namespace MIVARA.Spin.View.MainWindowControls
             {
                 return;
             }
+            addLable(label.getListObject().Count);
         }
         /// <summary>
         /// 改变疵点显示的位置
@@ -724,6 +728,8 @@ namespace MIVARA.Spin.View.MainWindowControls
         {
             try
             {
+                addLable(LableCount);
+                showBingData((int)_minY, (int)_maxY);
             }
             catch (Exception error)
             {

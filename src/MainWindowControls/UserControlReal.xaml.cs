@@ -8,8 +8,7 @@ namespace MIVARA.Spin.View.MainWindowControls
     public partial class UserControlReal : UserControl
     {
         /// <summary>
-        /// Layout comes only from the paired XAML, which is currently empty, so this control
-        /// renders nothing.
+        /// Layout comes only from the paired XAML: a filled 24x24 marker of a real defect.
         /// </summary>
         public UserControlReal()
         {
