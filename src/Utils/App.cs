@@ -5,7 +5,7 @@ using MIVARA.Spin.Common;
 
 namespace MIVARA.Spin.View.Utils
 {
-    public class App : System.Windows.Application
+    public partial class App : System.Windows.Application
     {
         /// <summary>
         /// DoEvents
