@@ -60,9 +60,10 @@ namespace MIVARA.Spin.Running
             Cache cache = Cache.GetInstance();
             cache.Speed = 20;
             cache.ClothWidth = 2.2;
-            cache.CMeter += cache.Speed / 600;
+            double step = cache.Speed / 600;
+            cache.CMeter += step;
             cache.GetCount++;
-            _sinceFlaw += cache.Speed / 600;
+            _sinceFlaw += step;
             if (_sinceFlaw < 3)
                 return;
             _sinceFlaw -= 3;
