@@ -20,8 +20,8 @@ namespace MIVARA.Spin.View.Windows
             InitializeComponent();
         }
         /// <summary>
-        /// If a window already exists, the new flaw and name are ignored. The existing window is
-        /// restored and brought to the front with its old image.
+        /// If a window already exists, it takes the new flaw and name, and is restored and brought
+        /// to the front.
         /// </summary>
         public static FlawView GetInstance(ImageSource flaw,string name)
         {
@@ -31,6 +31,8 @@ namespace MIVARA.Spin.View.Windows
             }
             else
             {
+                _instance.Flaw.Source = flaw;
+                _instance.Title = string.Format("瑕疵快照-[{0}]", name);
                 // A minimized window is restored as maximized, not to its previous size.
                 if (_instance.WindowState == WindowState.Minimized) _instance.WindowState = WindowState.Maximized;
                 _instance.Topmost = true;
