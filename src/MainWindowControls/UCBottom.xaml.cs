@@ -32,8 +32,7 @@ namespace MIVARA.Spin.View.MainWindowControls
         /// <param name="e"></param>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // A new timer starts on every Loaded event, so a control that is loaded again gains
-            // another timer and its ticks run twice.
+            // A new timer starts on every Loaded event; ShowBottmoData stops the one before it.
             ShowBottmoData();
         }
 
@@ -42,6 +41,7 @@ namespace MIVARA.Spin.View.MainWindowControls
         /// </summary>
         private void ShowBottmoData()
         {
+            dispatcherTimer?.Stop();
             //实例化计时器
             dispatcherTimer = new DispatcherTimer();
             //事件

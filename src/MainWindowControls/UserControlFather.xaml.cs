@@ -36,8 +36,9 @@ namespace MIVARA.Spin.View.MainWindowControls
         }
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // The timer is created on every Loaded event, so a control that is unloaded and loaded
-            // again gets another timer polling alongside the first.
+            // The timer is created on every Loaded event, so the one from an earlier load is
+            // stopped first and only one timer polls.
+            dispatcherTimer?.Stop();
             dispatcherTimer = new System.Windows.Threading.DispatcherTimer();
             dispatcherTimer.Tick += new EventHandler(OnTimerHandler);
             // Polls every 100 ms, so a roll number changed elsewhere in Controller appears in the

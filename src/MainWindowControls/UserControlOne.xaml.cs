@@ -7,6 +7,7 @@ using MIVARA.Spin.ViewModle.Flaw;
 using MIVARA.Spin.ViewModle.Models;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -140,10 +141,10 @@ namespace MIVARA.Spin.View.MainWindowControls
 
                         UserControlReal defectMap = new UserControlReal();
                         FlawsView.Children.Add(defectMap);
-                        // A one-argument GetReallyX or GetReallyY call resolves to the private
-                        // overload scaled by _minX.._maxX or _minY.._maxY. Only calls that pass
-                        // true use the 2.2-width and label Start..End scaling with the smaller 12
-                        // px offset.
+                        // Markers use the 2.2-width and label Start..End scaling; true gives the
+                        // smaller 12 px offset of the real marker, false the 17 px of the empty one.
+                        // A one-argument call resolves to the private overload, scaled by
+                        // _minX.._maxX or _minY.._maxY, which only the arms use.
                         System.Windows.Controls.Canvas.SetLeft(defectMap, GetReallyX(testX, true));
                         System.Windows.Controls.Canvas.SetTop(defectMap, GetReallyY(testY, true));
                     }
@@ -164,8 +165,8 @@ namespace MIVARA.Spin.View.MainWindowControls
 
                         UserControlEmpty defectMap = new UserControlEmpty();
                         FlawsView.Children.Add(defectMap);
-                        System.Windows.Controls.Canvas.SetLeft(defectMap, GetReallyX(testX));
-                        System.Windows.Controls.Canvas.SetTop(defectMap, GetReallyY(testY));
+                        System.Windows.Controls.Canvas.SetLeft(defectMap, GetReallyX(testX, false));
+                        System.Windows.Controls.Canvas.SetTop(defectMap, GetReallyY(testY, false));
                     }
                 }
                 else
@@ -214,9 +215,9 @@ namespace MIVARA.Spin.View.MainWindowControls
         {
             try
             {
-                List<ImageData> disPlayImageLists = label.GetImageDatas();
-                // Remove acts on the list instance GetImageDatas returned, taking out every Choice
-                // 0 entry and leaving those with any other Choice.
+                // Remove acts on a copy of the shared list, taking out every Choice 0 entry and
+                // leaving those with any other Choice; the map data itself keeps them all.
+                List<ImageData> disPlayImageLists = new List<ImageData>(label.GetImageDatas());
                 List<ImageData> showData = getNonChoiceImageData();
                 if (showData != null && showData.Count > 0)
                 {
@@ -315,8 +316,10 @@ namespace MIVARA.Spin.View.MainWindowControls
                 double y_ = 0.0647279549718574 * canvasHeight;
                 double y = itemVlue_1 / 1066 * canvasHeight;
                 // Old labels and markers are removed before new ones are added. Without this, each
-                // redraw would stack a duplicate ruler on the canvas.
+                // redraw would stack a duplicate ruler on the canvas. The new labels have no values
+                // yet, so showBingData must run again even for the same End.
                 label.deleteLabels();
+                _endData = -1;
                 addLabel.Children.Clear();
                 FlawsView.Children.Clear();
                 double a_height = 0.04596622889305816 * canvasHeight;
@@ -370,8 +373,8 @@ namespace MIVARA.Spin.View.MainWindowControls
                         {
                             UserControlEmpty defectMap = new UserControlEmpty();
                             FlawsView.Children.Add(defectMap);
-                            System.Windows.Controls.Canvas.SetLeft(defectMap, GetReallyX(imageData.StartX));
-                            System.Windows.Controls.Canvas.SetTop(defectMap, GetReallyY(imageData.StartY));
+                            System.Windows.Controls.Canvas.SetLeft(defectMap, GetReallyX(imageData.StartX, false));
+                            System.Windows.Controls.Canvas.SetTop(defectMap, GetReallyY(imageData.StartY, false));
                         }
                     }
                 }
@@ -421,6 +424,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                     {
                         break;
                     }
+                    selectedObj = null;
                 }
 
                 _selected = selectedObj;
@@ -503,8 +507,8 @@ namespace MIVARA.Spin.View.MainWindowControls
             try
             {
 
-                // A repeat call with the same end value returns at once. _endData starts at -1 so
-                // the first call always runs.
+                // A repeat call with the same end value returns at once. _endData starts at -1, and
+                // addLable sets it back to -1 when it rebuilds the labels, so those calls always run.
                 if (_endData.Equals(endData))
                 {
                     return;
@@ -563,8 +567,8 @@ namespace MIVARA.Spin.View.MainWindowControls
                         {
                             UserControlEmpty defectMap = new UserControlEmpty();
                             FlawsView.Children.Add(defectMap);
-                            System.Windows.Controls.Canvas.SetLeft(defectMap, GetReallyX(imageData.StartX));
-                            System.Windows.Controls.Canvas.SetTop(defectMap, GetReallyY(imageData.StartY));
+                            System.Windows.Controls.Canvas.SetLeft(defectMap, GetReallyX(imageData.StartX, false));
+                            System.Windows.Controls.Canvas.SetTop(defectMap, GetReallyY(imageData.StartY, false));
                         }
                     }
                 }
@@ -597,12 +601,13 @@ namespace MIVARA.Spin.View.MainWindowControls
         {
             try
             {
-                // Each flaw adds three images, so a count of exactly 15 means five flaws. The
-                // oldest three images are dropped first to keep the list at five flaws. The
-                // equality test only holds while children are always added in threes.
-                if (FlawsView.Children.Count == 15)
+                // Each flaw adds three images, so 15 images mean five flaws. Only images are
+                // counted, as the panel may hold defect markers too. The oldest three images are
+                // dropped first to keep the list at five flaws.
+                List<Image> images = FlawsView.Children.OfType<Image>().ToList();
+                if (images.Count >= 15)
                 {
-                    FlawsView.Children.RemoveRange(0, 3);
+                    images.GetRange(0, 3).ForEach(FlawsView.Children.Remove);
                 }
                 for (int i = 0; i < 3; i++)
                 {
@@ -646,10 +651,10 @@ namespace MIVARA.Spin.View.MainWindowControls
 
                 DefectShowData defectShow = null;
                 List<ControlUserOne> controlUserLists = squareBoxUtils.getUserControlFathers();
+                int outType = 0;
                 for (int i = 0; i < controlUserLists.Count; i++)
                 {
                     int ground = controlUserLists[i].ground;
-                    int outType = 0;
                     if (outType == 1)
                     {
                         continue;
@@ -661,7 +666,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                         StackPanel stackPanel1 = userControOne2.StackPanel;
                         // The hole, size and attribute texts are read by fixed child indexes in
                         // the SquareBox controls. Any change to that layout breaks these casts.
-                        // When several entries have ground 1, the last one's values are used.
+                        // When several entries have ground 1, the first one's values are used.
                         SquareBox.UserControl1 userControl1 = (SquareBox.UserControl1)stackPanel1.Children[2];
                         StackPanel stackPanel2 = userControl1.StackPanel;
                         StackPanel stackPanel3 = (StackPanel)stackPanel2.Children[0];
@@ -700,8 +705,8 @@ namespace MIVARA.Spin.View.MainWindowControls
                         }
                         UserControlEmpty userControlEmpty = new UserControlEmpty();
                         FlawsView.Children.Add(userControlEmpty);
-                        System.Windows.Controls.Canvas.SetLeft(userControlEmpty, GetReallyX(showDefectWidth));
-                        System.Windows.Controls.Canvas.SetTop(userControlEmpty, GetReallyY(showDefectHeight));
+                        System.Windows.Controls.Canvas.SetLeft(userControlEmpty, GetReallyX(showDefectWidth, false));
+                        System.Windows.Controls.Canvas.SetTop(userControlEmpty, GetReallyY(showDefectHeight, false));
                     }
                     else
                     {

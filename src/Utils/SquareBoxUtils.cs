@@ -308,7 +308,8 @@ namespace MIVARA.Spin.View.Utils
                 {
                     if (_defectShowDatas != null && _defectShowDatas.Count != 0)
                     {
-                        for (int i = 0; i < _defectShowDatas.Count; i++)
+                        // Walks from the end, so a removal never shifts an unchecked entry.
+                        for (int i = _defectShowDatas.Count - 1; i >= 0; i--)
                         {
                             // An entry matches only when hole, size and attribute are all equal.
                             if (removeDefectShowData.hole.Equals(_defectShowDatas[i].hole) &&
