@@ -1,7 +1,5 @@
-using MIVARA.Spin.Common;
 using MIVARA.Spin.ViewModle.Flaw;
 using System;
-using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 

@@ -1,4 +1,3 @@
-using MIVARA.Spin.Commands;
 using MIVARA.Spin.Common;
 using MIVARA.Spin.View.Windows;
 using MIVARA.Spin.ViewModle.Flaw;

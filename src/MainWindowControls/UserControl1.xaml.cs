@@ -1,6 +1,4 @@
-using MIVARA.Spin.ViewModle.Models;
 using MIVARA.Spin.ViewModle.Models.Instances;
-using System.Windows;
 using System.Windows.Controls;
 
 namespace MIVARA.Spin.View.MainWindowControls

@@ -1,4 +1,3 @@
-using MIVARA.Spin.ViewModle.Models.Instances;
 using System.Windows.Controls;
 
 namespace MIVARA.Spin.View.MainWindowControls

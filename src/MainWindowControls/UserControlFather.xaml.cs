@@ -1,11 +1,7 @@
 using MIVARA.Spin.Common;
 using MIVARA.Spin.Commands;
-using MIVARA.Spin.Modle.SystemLayer;
 using MIVARA.Spin.Running;
-using MIVARA.Spin.View.SquareBox;
-using MIVARA.Spin.View.Utils;
 using MIVARA.Spin.View.Views;
-using MIVARA.Spin.ViewModle.Models;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -255,7 +255,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // Labels are stacked from the top at height / Count pixels each. Label values
                 // start one step above Start. With Start 0, End 50 and 23 labels the step is 50 /
                 // 23 = 2 (integer), giving 2, 4, … 46.
-                int itemWight = (int)(height / array.Count);
+                int itemWight = height / array.Count;
                 int item = (end - start) / array.Count;
                 for (int i = 0; i < array.Count; i++)
                 {

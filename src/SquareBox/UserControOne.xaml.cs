@@ -1,6 +1,4 @@
-using System.Windows;
 using System.Windows.Controls;
-using MIVARA.Spin.ViewModle.Models;
 namespace MIVARA.Spin.View.SquareBox
 {
     public partial class UserControOne : UserControl

@@ -1,9 +1,4 @@
-using System.Windows;
 using System.Windows.Controls;
-
-using MIVARA.Spin.View.Utils;
-using MIVARA.Spin.Common;
-using MIVARA.Spin.ViewModle.Models;
 
 namespace MIVARA.Spin.View.SquareBox
 {

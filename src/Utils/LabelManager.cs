@@ -1,5 +1,3 @@
-using System.Windows;
-
 namespace MIVARA.Spin.View.Utils
 {
     /// <summary>

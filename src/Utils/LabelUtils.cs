@@ -1,8 +1,6 @@
 using MIVARA.Spin.View.MainWindowControls;
 using MIVARA.Spin.ViewModle.Models;
-using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace MIVARA.Spin.View.Utils
 {

@@ -1,4 +1,3 @@
-using MIVARA.Spin.ViewModle.Models;
 using System.Collections.Generic;
 
 namespace MIVARA.Spin.View.Utils

@@ -67,7 +67,7 @@ namespace MIVARA.Spin.View.Utils
         /// <summary>
         /// getControlUserOnes
         /// </summary>
-        /// <returns>List<ControlUserOne></returns>
+        /// <returns>List&lt;ControlUserOne&gt;</returns>
         public List<ControlUserOne> getControlUserOnes() {
             return _userControlFathers;
         }
