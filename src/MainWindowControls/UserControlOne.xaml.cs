@@ -109,8 +109,6 @@ namespace MIVARA.Spin.View.MainWindowControls
                 {
                     return;
                 }
-                int canvasWidth = (int)addLabel.ActualWidth;
-                int canvasHeight = (int)addLabel.ActualHeight;
                 LabelData labelDatas = label.getLabelData();
                 int startData = labelDatas.Start;
                 int endData = labelDatas.End;
@@ -118,11 +116,6 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // number must be above 1. With one label, (number - 1) is zero, which throws on
                 // the integer division and is only logged.
                 int itemeVlue = (endData - startData) / (number - 1);
-                double itemVlue_1 = (double)929 / (number - 1);
-                double ux = 0.03837953091684435; //底布与标尺的X的占比在l的高度以下
-                double x = ux * canvasWidth;
-                double y_ = 0.0647279549718574 * canvasHeight;
-                double y = itemVlue_1 / 1066 * canvasHeight;
                 // Every entry is reset to Choice 0 / Type 1 before the range test, so entries
                 // outside the ruler are relabelled too, just not drawn.
                 if (choice == 0) //将虚拟的疵点绘制代入取实际的疵点
@@ -343,8 +336,6 @@ namespace MIVARA.Spin.View.MainWindowControls
                 LabelData labelDatas = label.getLabelData();
                 int startData = labelDatas.Start;
                 int endData = labelDatas.End;
-                List<UserControl1> array = label.getListObject();
-                int itemVlue = (endData - startData) / array.Count;
 
                 // Label values are only filled in when isNull holds, and markers are only redrawn
                 // when isNullImageData holds. Each part depends on its LabelUtils state.
@@ -355,13 +346,9 @@ namespace MIVARA.Spin.View.MainWindowControls
                 if (label.isNullImageData())
                 {
                     List<ImageData> disPlayImageLists = label.GetImageDatas();
-                    int initData = labelDatas.Start;
                     for (int j = 0; j < disPlayImageLists.Count; j++)
                     {
                         ImageData imageData = disPlayImageLists[j];
-                        double testX = imageData.StartX * canvasWidth / 2.2;
-                        double testY = (imageData.StartY - initData) / (itemVlue - 1) * y;
-                        testY = ((imageData.StartY - initData) * (itemVlue - 1)) * y / (endData - startData) + 10;
                         if (imageData.Choice == 0)
                         {
                             UserControlReal defectMap = new UserControlReal();
@@ -548,11 +535,9 @@ namespace MIVARA.Spin.View.MainWindowControls
             try
             {
                 FlawsView.Children.Clear();
-                LabelData dataLabel = label.getLabelData();
                 if (label.isNullImageData()) //这个地方修改的是显示的东西，
                 {
                     List<ImageData> disPlayImageLists = label.GetImageDatas();
-                    int initData = dataLabel.Start;
                     for (int j = 0; j < disPlayImageLists.Count; j++)
                     {
                         ImageData imageData = disPlayImageLists[j];
@@ -682,12 +667,9 @@ namespace MIVARA.Spin.View.MainWindowControls
                     }
                 }
                 FlawsView.Children.Clear();
-                int canvasWidth = (int)addLabel.ActualWidth;
-                int canvasHeight = (int)addLabel.ActualHeight;
                 LabelData labelDatas = label.getLabelData();
                 int startData = labelDatas.Start;
                 int endData = labelDatas.End;
-                int number = label.getListObject().Count;
                 double showDefectWidth = 0;
                 double showDefectHeight = 0;
                 for (int i = 0; i < defectShowDatas.Count; i++)
@@ -752,14 +734,13 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // Pixels per ruler unit. With a 500 px height, Start 0 and End 50 this is 10, so y
                 // = 20 maps to 200 − 17 = 183 (or 188 when isSelected). If End equals Start, the
                 // double division gives infinity rather than throwing.
-                double lenght = FlawsView.ActualHeight / ((labelData.End - labelData.Start));
+                double lenght = FlawsView.ActualHeight / (labelData.End - labelData.Start);
                 int size = 17;
                 if (isSelected)
                 {
                     size -= 5;
                 }
-                double GetReallyYPosition = lenght * (y - labelData.Start) - size;
-                return GetReallyYPosition;
+                return lenght * (y - labelData.Start) - size;
             }
             catch (Exception e)
             {
