@@ -111,7 +111,7 @@ namespace MIVARA.Spin.Commands
         /// <summary>
         /// 修改布种
         /// </summary>
-        public void ChangedClokdKind(int kind)
+        public void ChangedClothKind(int kind)
         {
             _clothKind = kind;
         }

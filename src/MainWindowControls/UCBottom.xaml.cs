@@ -32,14 +32,14 @@ namespace MIVARA.Spin.View.MainWindowControls
         /// <param name="e"></param>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // A new timer starts on every Loaded event; ShowBottmoData stops the one before it.
-            ShowBottmoData();
+            // A new timer starts on every Loaded event; ShowBottomData stops the one before it.
+            ShowBottomData();
         }
 
         /// <summary>
         /// 显示底部数据
         /// </summary>
-        private void ShowBottmoData()
+        private void ShowBottomData()
         {
             dispatcherTimer?.Stop();
             //实例化计时器

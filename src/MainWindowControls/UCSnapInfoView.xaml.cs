@@ -108,7 +108,7 @@ namespace MIVARA.Spin.View.MainWindowControls
             try 
             {
                 //被点击的小框框
-                var _sndap_panel = sender as Canvas;
+                var _snap_panel = sender as Canvas;
                 //查找到这个小框框代表的缺陷信息
                 MFlawSnapView _flaw = null;
                 // Matches the clicked box's Tag to a snap Id; with duplicate Ids the last match
@@ -117,7 +117,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                 foreach (var _flaw_one in AllFlaws)
                 {
                     //此处通过ID 跳转
-                    if (_flaw_one.Id.Equals((string)_sndap_panel.Tag))
+                    if (_flaw_one.Id.Equals((string)_snap_panel.Tag))
                     {
                         _flaw = _flaw_one;
                     }
@@ -127,7 +127,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                 if (_isSelected != null)
                 {
                     //已被选中的与这个一样
-                    if (_isSelected.Equals(_sndap_panel))
+                    if (_isSelected.Equals(_snap_panel))
                     {
                         //打开实际图像界面 有且只有一个
                         var _view = FlawView.GetInstance(_flaw.SnapInfo.Clone(), _flaw.FlawName);
@@ -148,9 +148,9 @@ namespace MIVARA.Spin.View.MainWindowControls
                 }
 
                 //更换背景
-                _sndap_panel.Background = new ImageBrush() { ImageSource = _isSelectedInfo };
+                _snap_panel.Background = new ImageBrush() { ImageSource = _isSelectedInfo };
                 //赋值
-                _isSelected = _sndap_panel;
+                _isSelected = _snap_panel;
             }
             catch (Exception ex)
             {

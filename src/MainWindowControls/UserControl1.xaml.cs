@@ -11,17 +11,17 @@ namespace MIVARA.Spin.View.MainWindowControls
         public UserControl1()
         {
             InitializeComponent();
-            // Binds textData to the WinData object made at construction; assigning LableText later
+            // Binds textData to the WinData object made at construction; assigning LabelText later
             // does not rebind it.
-            textData.DataContext = LableText;
+            textData.DataContext = LabelText;
         }
-        private WinData _lableText = new WinData();
+        private WinData _labelText = new WinData();
     
 
-        public WinData LableText
+        public WinData LabelText
         {
-            get { return _lableText; }
-            set { _lableText = value; }
+            get { return _labelText; }
+            set { _labelText = value; }
         }
     }
 }

@@ -19,10 +19,10 @@ namespace MIVARA.Spin.View.MainWindowControls
         /// against them to choose the next fabric type, so each text must stay unique and match the
         /// XAML's initial "正常布种".
         /// </summary>
-        private const string Noral_Good = "正常布种";
+        private const string Normal_Good = "正常布种";
         private const string Thin_Good = "薄 布";
         private const string Thick_Good = "厚 布";
-        private const string Spycal_Good = "特殊布种";
+        private const string Special_Good = "特殊布种";
         private const string AUTO_FLAW = "自动验布";
         private const string USER_FLAW = "手动验布";
         System.Windows.Threading.DispatcherTimer dispatcherTimer = null;
@@ -73,25 +73,25 @@ namespace MIVARA.Spin.View.MainWindowControls
             {
                 // Cycles normal → thin → thick → special → normal, sending kinds 1, 2, 3 and 0.
                 // Any unrecognised text falls through to the last branch and resets to normal (0).
-                if (btnKind.Content.Equals(Noral_Good))
+                if (btnKind.Content.Equals(Normal_Good))
                 {
                     btnKind.Content = Thin_Good;
-                    Controller.GetInstance().ChangedClokdKind(1);
+                    Controller.GetInstance().ChangedClothKind(1);
                 }
                 else if (btnKind.Content.Equals(Thin_Good))
                 {
                     btnKind.Content = Thick_Good;
-                    Controller.GetInstance().ChangedClokdKind(2);
+                    Controller.GetInstance().ChangedClothKind(2);
                 }
                 else if (btnKind.Content.Equals(Thick_Good))
                 {
-                    btnKind.Content = Spycal_Good;
-                    Controller.GetInstance().ChangedClokdKind(3);
+                    btnKind.Content = Special_Good;
+                    Controller.GetInstance().ChangedClothKind(3);
                 }
                 else
                 {
-                    btnKind.Content = Noral_Good;
-                    Controller.GetInstance().ChangedClokdKind(0);
+                    btnKind.Content = Normal_Good;
+                    Controller.GetInstance().ChangedClothKind(0);
                 }
             }
             catch (Exception ex)

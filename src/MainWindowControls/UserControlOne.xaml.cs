@@ -19,7 +19,7 @@ namespace MIVARA.Spin.View.MainWindowControls
     /// </summary>
     public partial class UserControlOne : System.Windows.Controls.UserControl
     {
-        private const int LableCount = 23;
+        private const int LabelCount = 23;
         /// <summary>
         /// LabelUtils and SquareBoxUtils come from getInstance, so ruler labels and image data are
         /// shared with every other user of those instances, not owned by this control.
@@ -89,7 +89,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                 }
                 // Rebuilds the whole ruler and marker set from the current label count so the
                 // toggled entry is redrawn with its new marker type.
-                addLable(label.getListObject().Count);
+                addLabels(label.getListObject().Count);
             }
             catch (Exception e)
             {
@@ -115,7 +115,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                 int number = label.getListObject().Count;
                 // number must be above 1. With one label, (number - 1) is zero, which throws on
                 // the integer division and is only logged.
-                int itemeVlue = (endData - startData) / (number - 1);
+                int itemValue = (endData - startData) / (number - 1);
                 // Every entry is reset to Choice 0 / Type 1 before the range test, so entries
                 // outside the ruler are relabelled too, just not drawn.
                 if (choice == 0) //将虚拟的疵点绘制代入取实际的疵点
@@ -248,18 +248,18 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // Labels are stacked from the top at height / Count pixels each. Label values
                 // start one step above Start. With Start 0, End 50 and 23 labels the step is 50 /
                 // 23 = 2 (integer), giving 2, 4, … 46.
-                int itemWight = height / array.Count;
+                int itemHeight = height / array.Count;
                 int item = (end - start) / array.Count;
                 for (int i = 0; i < array.Count; i++)
                 {
                     start = start + item;
-                    array[i].Height = itemWight;
+                    array[i].Height = itemHeight;
                     array[i].Width = width;
                     addLabel.Children.Add(array[i]);
-                    array[i].LableText.runtimes = start;
+                    array[i].LabelText.runtimes = start;
                     System.Windows.Controls.Canvas.SetLeft(array[i], startX);
                     System.Windows.Controls.Canvas.SetTop(array[i], startY);
-                    startY = startY + itemWight;
+                    startY = startY + itemHeight;
                 }
             }
             catch (Exception e)
@@ -287,7 +287,7 @@ namespace MIVARA.Spin.View.MainWindowControls
         /// <summary>
         /// 增加显示的标线
         /// </summary>
-        public void addLable(int number)
+        public void addLabels(int number)
         {
             try
             {
@@ -301,16 +301,16 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // labels, each label is 929 / 23 ≈ 40.39 units. On a 1066 px canvas that is 40.39
                 // px per label, with the first label at 0.0647 × 1066 ≈ 69 px and the header strip
                 // at about 20 px.
-                double itemVlue_1 = (double)929 / (number - 1);
+                double itemValue = (double)929 / (number - 1);
                 double ux = 0.03837953091684435; //底布与标尺的X的占比在l的高度以下
                 double canvasWidth = addLabel.ActualWidth;
                 double canvasHeight = addLabel.ActualHeight;
                 double x = ux * canvasWidth;
                 double y_ = 0.0647279549718574 * canvasHeight;
-                double y = itemVlue_1 / 1066 * canvasHeight;
+                double y = itemValue / 1066 * canvasHeight;
                 // Old labels and markers are removed before new ones are added. Without this, each
                 // redraw would stack a duplicate ruler on the canvas. The new labels have no values
-                // yet, so showBingData must run again even for the same End.
+                // yet, so showBindData must run again even for the same End.
                 label.deleteLabels();
                 _endData = -1;
                 addLabel.Children.Clear();
@@ -324,13 +324,13 @@ namespace MIVARA.Spin.View.MainWindowControls
                 System.Windows.Controls.Canvas.SetTop(label.getUserControl3(), y_1);
                 for (int i = 1; i <= number; i++)
                 {
-                    UserControl1 labelHight = new UserControl1();
-                    labelHight.Height = y;
-                    labelHight.Width = canvasWidth;
-                    addLabel.Children.Add(labelHight);
-                    label.addLabels(labelHight);
-                    System.Windows.Controls.Canvas.SetLeft(labelHight, x);
-                    System.Windows.Controls.Canvas.SetTop(labelHight, y_);
+                    UserControl1 rulerLabel = new UserControl1();
+                    rulerLabel.Height = y;
+                    rulerLabel.Width = canvasWidth;
+                    addLabel.Children.Add(rulerLabel);
+                    label.addLabels(rulerLabel);
+                    System.Windows.Controls.Canvas.SetLeft(rulerLabel, x);
+                    System.Windows.Controls.Canvas.SetTop(rulerLabel, y_);
                     y_ = y_ + y;
                 }
                 LabelData labelDatas = label.getLabelData();
@@ -341,7 +341,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // when isNullImageData holds. Each part depends on its LabelUtils state.
                 if (label.isNull())
                 {
-                    showBingData(startData, endData);
+                    showBindData(startData, endData);
                 }
                 if (label.isNullImageData())
                 {
@@ -374,7 +374,7 @@ namespace MIVARA.Spin.View.MainWindowControls
             }
             catch (Exception e)
             {
-                LogisTrac.WriteLog($"addLable:{e.Message}");
+                LogisTrac.WriteLog($"addLabels:{e.Message}");
             }
         }
 
@@ -489,13 +489,13 @@ namespace MIVARA.Spin.View.MainWindowControls
         /// <summary>
         /// 显示的数据
         /// </summary>
-        public void showBingData(int startData, int endData)
+        public void showBindData(int startData, int endData)
         {
             try
             {
 
                 // A repeat call with the same end value returns at once. _endData starts at -1, and
-                // addLable sets it back to -1 when it rebuilds the labels, so those calls always run.
+                // addLabels sets it back to -1 when it rebuilds the labels, so those calls always run.
                 if (_endData.Equals(endData))
                 {
                     return;
@@ -508,11 +508,11 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // Needs at least two labels. With Start 0, End 50 and 24 labels the step is 50 /
                 // 23 = 2, giving label values 0, 2, … 46. If a value passes End, the method
                 // returns early and setUpDisPlay is skipped.
-                int itemVlue = (endData - startData) / (labels.Count - 1);
+                int itemValue = (endData - startData) / (labels.Count - 1);
                 for (int i = 0; i < labels.Count; i++)
                 {
-                    labels[i].LableText.runtimes = startData;
-                    startData += itemVlue;
+                    labels[i].LabelText.runtimes = startData;
+                    startData += itemValue;
                     if (startData > endData)
                     {
                         return;
@@ -522,7 +522,7 @@ namespace MIVARA.Spin.View.MainWindowControls
             }
             catch (Exception e)
             {
-                LogisTrac.WriteLog($"showBingData:{e.Message}");
+                LogisTrac.WriteLog($"showBindData:{e.Message}");
             }
         }
         /// <summary>
@@ -623,7 +623,7 @@ namespace MIVARA.Spin.View.MainWindowControls
             {
                 return;
             }
-            addLable(label.getListObject().Count);
+            addLabels(label.getListObject().Count);
         }
         /// <summary>
         /// 改变疵点显示的位置
@@ -715,8 +715,8 @@ namespace MIVARA.Spin.View.MainWindowControls
         {
             try
             {
-                addLable(LableCount);
-                showBingData((int)_minY, (int)_maxY);
+                addLabels(LabelCount);
+                showBindData((int)_minY, (int)_maxY);
             }
             catch (Exception error)
             {
@@ -734,13 +734,13 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // Pixels per ruler unit. With a 500 px height, Start 0 and End 50 this is 10, so y
                 // = 20 maps to 200 − 17 = 183 (or 188 when isSelected). If End equals Start, the
                 // double division gives infinity rather than throwing.
-                double lenght = FlawsView.ActualHeight / (labelData.End - labelData.Start);
+                double unitLength = FlawsView.ActualHeight / (labelData.End - labelData.Start);
                 int size = 17;
                 if (isSelected)
                 {
                     size -= 5;
                 }
-                return lenght * (y - labelData.Start) - size;
+                return unitLength * (y - labelData.Start) - size;
             }
             catch (Exception e)
             {
@@ -755,13 +755,13 @@ namespace MIVARA.Spin.View.MainWindowControls
         {
             // The width spans 2.2 units. At 440 px that is 200 px per unit, so x = 1.1 maps to 220
             // − 17 = 203, shifting the marker by its half-size.
-            double lenght = FlawsView.ActualWidth / 2.2;
+            double unitLength = FlawsView.ActualWidth / 2.2;
             int size = 17;
             if (isSelected)
             {
                 size -= 5;
             }
-            return lenght * x - size;
+            return unitLength * x - size;
         }
         private void scroll_TouchDown(object sender, TouchEventArgs e)
         {

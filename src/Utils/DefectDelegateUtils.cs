@@ -8,7 +8,7 @@ namespace MIVARA.Spin.View.Utils
         /// <summary>
         /// Null until a listener assigns it, so invoking it before then throws.
         /// </summary>
-        public MyDeleagate myDel = null;
-        public delegate void MyDeleagate(List<DefectData> defectDatas);
+        public MyDelegate myDel = null;
+        public delegate void MyDelegate(List<DefectData> defectDatas);
     }
 }

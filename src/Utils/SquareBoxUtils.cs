@@ -184,7 +184,7 @@ namespace MIVARA.Spin.View.Utils
             try {
                 if (_userControlFathers != null && _userControlFathers.Count > 0)
                 {
-                    if (isExitUserControl4(userControl4))
+                    if (isExistUserControl4(userControl4))
                     {
                         for (int i = 0; i < _userControlFathers.Count; i++)
                         {
@@ -211,7 +211,7 @@ namespace MIVARA.Spin.View.Utils
         /// Compares by Equals against each pairing's UserControl4. Returns false on an empty list,
         /// a null list or an error.
         /// </summary>
-        public bool isExitUserControl4(UserControl4 userControl4)
+        public bool isExistUserControl4(UserControl4 userControl4)
         {
             try {
                 bool bl = false;
@@ -231,7 +231,7 @@ namespace MIVARA.Spin.View.Utils
                 return bl;
             }
             catch (Exception ex) {
-                LogisTrac.WriteLog(string.Format("isExitUserControl4:{0}",ex.Message));
+                LogisTrac.WriteLog(string.Format("isExistUserControl4:{0}",ex.Message));
                 return false;
             }
         }

@@ -49,7 +49,7 @@ namespace MIVARA.Spin.View.Views
                 else if (btn.Content.ToString().Equals("退出"))
                     this.Close();
                 else if (btn.Content.ToString().Equals("退格"))
-                    BackUp();
+                    Backspace();
                 else if (btn.Content.ToString().Equals("确认"))
                     Submit();
                 else
@@ -115,7 +115,7 @@ namespace MIVARA.Spin.View.Views
         /// <summary>
         /// Deletes the character before the caret. At caret 0 nothing is removed.
         /// </summary>
-        private void BackUp()
+        private void Backspace()
         {
             try
             {
@@ -131,7 +131,7 @@ namespace MIVARA.Spin.View.Views
             }
             catch (Exception ex)
             {
-                LogisTrac.WriteLog(string.Format("BackUp:{0}", ex.Message));
+                LogisTrac.WriteLog(string.Format("Backspace:{0}", ex.Message));
             }
         }
     }

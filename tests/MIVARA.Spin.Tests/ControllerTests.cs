@@ -89,7 +89,7 @@ namespace MIVARA.Spin.Tests
         public void SaveGoods_AppendsTheRollRecordWithItsClothKind()
         {
             controller.ChangeSnNo("AB-123");
-            controller.ChangedClokdKind(2);
+            controller.ChangedClothKind(2);
             controller.AddFlaw(new MFlawInfo { Score = 3 });
             cache.CMeter = 10.5;
             cache.ClothWidth = 2.2;
