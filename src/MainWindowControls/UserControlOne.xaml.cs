@@ -337,13 +337,13 @@ namespace MIVARA.Spin.View.MainWindowControls
                 int startData = labelDatas.Start;
                 int endData = labelDatas.End;
 
-                // Label values are only filled in when isNull holds, and markers are only redrawn
-                // when isNullImageData holds. Each part depends on its LabelUtils state.
-                if (label.isNull())
+                // Label values are only filled in when hasLabelData holds, and markers are only
+                // redrawn when hasImageData holds. Each part depends on its LabelUtils state.
+                if (label.hasLabelData())
                 {
                     showBindData(startData, endData);
                 }
-                if (label.isNullImageData())
+                if (label.hasImageData())
                 {
                     List<ImageData> disPlayImageLists = label.GetImageDatas();
                     for (int j = 0; j < disPlayImageLists.Count; j++)
@@ -365,7 +365,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                         }
                     }
                 }
-                if (label.isNullSetData())
+                if (label.hasSetData())
                 {
                     double data1 = label.getSetData().Start;
                     double data2 = label.getSetData().End;
@@ -535,7 +535,7 @@ namespace MIVARA.Spin.View.MainWindowControls
             try
             {
                 FlawsView.Children.Clear();
-                if (label.isNullImageData()) //这个地方修改的是显示的东西，
+                if (label.hasImageData()) //这个地方修改的是显示的东西，
                 {
                     List<ImageData> disPlayImageLists = label.GetImageDatas();
                     for (int j = 0; j < disPlayImageLists.Count; j++)

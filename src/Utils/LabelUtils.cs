@@ -33,10 +33,9 @@ namespace MIVARA.Spin.View.Utils
         }
 
         /// <summary>
-        /// Despite the name, returns true when image data is present and false when the list is
-        /// empty.
+        /// Returns true when image data is present and false when the list is empty.
         /// </summary>
-        public bool isNullImageData()
+        public bool hasImageData()
         {
             bool result = false;
             if(_ImageData != null && _ImageData.Count>0)
@@ -143,7 +142,7 @@ namespace MIVARA.Spin.View.Utils
         /// Returns true when the range has a non-zero Start or End, so a 0..0 range counts as
         /// unset.
         /// </summary>
-        public bool isNullSetData()
+        public bool hasSetData()
         {
             bool result = false;
             if(_SetData.Start!=0 || _SetData.End != 0)
@@ -153,9 +152,9 @@ namespace MIVARA.Spin.View.Utils
             return result;
         }
         /// <summary>
-        /// Same rule as isNullSetData, applied to the label data: true once either end is non-zero.
+        /// Same rule as hasSetData, applied to the label data: true once either end is non-zero.
         /// </summary>
-        public bool isNull()
+        public bool hasLabelData()
         {
             bool result = false;
             if (_LabelData.Start!=0 || _LabelData.End != 0)
