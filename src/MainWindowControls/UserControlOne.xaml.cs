@@ -463,7 +463,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                 // The range is split into 23 equal steps. With _minY 0 and _maxY 50 each step is
                 // about 2.17, so labels read 2.2, 4.3, 6.5 and so on. Arms are then repositioned
                 // against the new _maxY.
-                var jianju = (_maxY - _minY) / 23;
+                var jianju = (_maxY - _minY) / LabelCount;
                 var shuzhi = jianju;
                 foreach (var obj in addLabel.Children)
                 {
@@ -681,7 +681,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                     {
                         showDefectWidth = defectShowDatas[i].defectWidth;
                         showDefectHeight = defectShowDatas[i].defectHeight;
-                        if (showDefectWidth > 2.2 || showDefectHeight > endData || showDefectHeight < startData)
+                        if (showDefectWidth > _maxX || showDefectHeight > endData || showDefectHeight < startData)
                         {
                             continue;
                         }
@@ -694,7 +694,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                     {
                         showDefectWidth = defectShowDatas[i].defectWidth;
                         showDefectHeight = defectShowDatas[i].defectHeight;
-                        if (showDefectWidth > 2.2 || showDefectHeight > endData || showDefectHeight < startData)
+                        if (showDefectWidth > _maxX || showDefectHeight > endData || showDefectHeight < startData)
                         {
                             continue;
                         }
@@ -755,7 +755,7 @@ namespace MIVARA.Spin.View.MainWindowControls
         {
             // The width spans 2.2 units. At 440 px that is 200 px per unit, so x = 1.1 maps to 220
             // − 17 = 203, shifting the marker by its half-size.
-            double unitLength = FlawsView.ActualWidth / 2.2;
+            double unitLength = FlawsView.ActualWidth / _maxX;
             int size = 17;
             if (isSelected)
             {
