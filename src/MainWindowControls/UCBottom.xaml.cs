@@ -72,7 +72,7 @@ namespace MIVARA.Spin.View.MainWindowControls
                     txtSpeedValue.Text = string.Format("{0} 米/分钟", Cache.GetInstance().Speed.ToString("N"));
                 
                 //时间
-                txtDateTimeValue.Text = string.Format("{0}", DateTime.Now.ToLocalTime().ToString());
+                txtDateTimeValue.Text = DateTime.Now.ToString();
                 
                 //瑕疵数量
                 if (!Controller.GetInstance().FlawCount.ToString().Equals(txtFlawCountValue.Text))
