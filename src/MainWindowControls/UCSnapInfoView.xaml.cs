@@ -51,7 +51,7 @@ namespace MIVARA.Spin.View.MainWindowControls
         /// <summary>
         /// 被选中的
         /// </summary>
-        private Canvas _isSelected = null;
+        private Canvas _selectedPanel = null;
 
         /// <summary>
         /// 图像内容
@@ -92,7 +92,7 @@ namespace MIVARA.Spin.View.MainWindowControls
         {
             // Drops the selected box before clearing, so the next click begins a new selection
             // rather than matching a box that has been removed.
-            _isSelected = null;
+            _selectedPanel = null;
             AllFlaws.Clear();
         }
 
@@ -124,10 +124,10 @@ namespace MIVARA.Spin.View.MainWindowControls
                 }
 
                 //有已经被选中的
-                if (_isSelected != null)
+                if (_selectedPanel != null)
                 {
                     //已被选中的与这个一样
-                    if (_isSelected.Equals(_snap_panel))
+                    if (_selectedPanel.Equals(_snap_panel))
                     {
                         //打开实际图像界面 有且只有一个
                         var _view = FlawView.GetInstance(_flaw.SnapInfo.Clone(), _flaw.FlawName);
@@ -143,14 +143,14 @@ namespace MIVARA.Spin.View.MainWindowControls
                     {
                         // Gives the earlier box back its unselected background before the new box
                         // takes the highlight.
-                        _isSelected.Background = new ImageBrush() { ImageSource = _unSelectedInfo };
+                        _selectedPanel.Background = new ImageBrush() { ImageSource = _unSelectedInfo };
                     }
                 }
 
                 //更换背景
                 _snap_panel.Background = new ImageBrush() { ImageSource = _isSelectedInfo };
                 //赋值
-                _isSelected = _snap_panel;
+                _selectedPanel = _snap_panel;
             }
             catch (Exception ex)
             {
